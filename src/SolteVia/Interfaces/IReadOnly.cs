@@ -1,0 +1,7 @@
+namespace Jalvador.BaseLib.Interfaces
+{
+    public interface IReadOnly
+    {
+        bool IsReadOnly { get; set; }
+    }
+}

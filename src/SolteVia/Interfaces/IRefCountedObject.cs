@@ -1,0 +1,9 @@
+namespace Jalvador.BaseLib
+{
+    public interface IRefCountedObject
+    {
+        void AddRef();
+
+        void RemoveRef();
+    }
+}
