@@ -130,7 +130,17 @@ namespace Jalvador.BaseLib
             }
         }
 
-        public void CopyTo(T[] array, int arrayIndex) { throw new NotImplementedException(); }
+        public void CopyTo(T[] array, int arrayIndex)
+        {
+            lock (_groups)
+            {
+                foreach (var g in _groups)
+                {
+                    g.CopyTo(array, arrayIndex);
+                    arrayIndex += g.Count;
+                }
+            }
+        }
 
         public virtual bool Remove(T item) { throw new NotImplementedException(); }
 
