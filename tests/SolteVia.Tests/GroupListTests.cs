@@ -4,6 +4,7 @@ namespace Jalvador.BaseLib.Tests
     using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq;
+    using System.Threading.Tasks;
     using Xunit;
 
     public class GroupListTests
@@ -71,6 +72,14 @@ namespace Jalvador.BaseLib.Tests
             {
                 foreach (var s in gl) gl.AddGroup(new List<string> { "x" });
             });
+
+            // a group added at the last item of a group must not leave the list locked
+            gl = Make(out _, out _);
+            Assert.Throws<InvalidOperationException>(() =>
+            {
+                foreach (var s in gl) if (s == "a2") gl.AddGroup(new List<string> { "x" });
+            });
+            Assert.True(Task.Run(() => gl.Count).Wait(TimeSpan.FromSeconds(5)));
         }
     }
 }

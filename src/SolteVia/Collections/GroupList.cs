@@ -165,6 +165,11 @@ namespace Jalvador.BaseLib
                 }
 
                 Monitor.Enter(_groups);
+                if (savedVersion != _version)
+                {
+                    Monitor.Exit(_groups);
+                    throw new InvalidOperationException("Collection modified");
+                }
             }
 
             Monitor.Exit(_groups);
