@@ -5,7 +5,7 @@ namespace Jalvador.BaseLib
 
     public class NotifyPropertyChangedBaseEx : NotifyPropertyChangedBase
     {
-        public static new event PropertyChangedEventHandler PropertyChangedStatic;
+        public static event PropertyChangedEventHandler PropertyChangedStatic;
 
         protected override void NotifyPropertyChanged([CallerMemberName] string propertyName = null)
         {
