@@ -30,7 +30,7 @@ namespace Jalvador.BaseLib
 
         public static List<int> TryReadIntegers(string formattedString, char separator)
         {
-            return TryRead(formattedString, separator, new Func<string, int>(s => int.Parse(s)));
+            return TryRead(formattedString, separator, s => int.Parse(s));
         }
     }
 }
