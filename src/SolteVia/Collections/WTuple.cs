@@ -32,8 +32,7 @@ namespace Jalvador.BaseLib
             WTuple<T1, T2> objTuple = other as WTuple<T1, T2>;
             if (objTuple == null) throw new ArgumentException("Incorrect Tuple Type", "other");
 
-            int c = 0;
-            c = comparer.Compare(_item1, objTuple._item1);
+            int c = comparer.Compare(_item1, objTuple._item1);
             if (c != 0) return c;
             return comparer.Compare(_item2, objTuple._item2);
         }
