@@ -102,7 +102,7 @@ namespace Jalvador.BaseLib
     }
 
     /// <summary>
-    /// disposable class that calls OpenUndoGroup/CloseUndoGroup
+    /// disposable class that calls OpenGroup/CloseGroup
     /// </summary>
     public class UndoGroupScope : IDisposable
     {
